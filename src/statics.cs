@@ -1,0 +1,4 @@
+public class statics {
+
+	public static bool moneyEnable;
+}
