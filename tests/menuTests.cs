@@ -25,7 +25,7 @@ public class menuTests : start
 		PlayerPrefs.SetInt("MUSIC", 1);
 		var menu = Launch();
 		Assert.False(menu.music.isPlaying);
-		Engine.Run(2.4f);
+		Engine.Run(2.3f);
 		Assert.True(menu.loader.activeSelf);
 		Engine.Run(0.2f);
 		Assert.False(menu.loader.activeSelf);

@@ -1,38 +1,28 @@
+using System.Net;
 using UnityEngine;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-// Each test starts on an empty scene with its own persistentDataPath, and reads the log from the console.
-public abstract class start
-{
+// Each test launches the example's scene with its own persistentDataPath, reads the log from the
+// console, and has the ad server's host pointed at a stand-in that serves adFiles.
+public abstract class start {
+	protected static string adFiles = Directory.CreateTempSubdirectory().FullName;
 	protected StringWriter log = new();
 
-	protected start()
-	{
-		Engine.Reset();
+	static start() {
+		adServer.Serve(adFiles, 8091);
+		HttpClient.DefaultProxy = new WebProxy("http://127.0.0.1:8091");
+	}
+
+	protected start() {
 		Application.persistentDataPath = Directory.CreateTempSubdirectory().FullName;
 		Console.SetOut(log);
 	}
 
-	protected static GameObject Make(string name)
-	{
-		return new GameObject(name);
-	}
+	protected static T Get<T>(string name) => scene.Get(name).components.OfType<T>().First();
 
-	// The menu scene, wired as the inspector holds it, launched by its first frame.
-	protected static menu Launch()
-	{
-		Engine.Reset();
-		var m = Make("menu").AddComponent<menu>();
-		m.page01 = Make("page01");
-		m.page02 = Make("page02");
-		m.page03 = Make("page03");
-		m.page04 = Make("page04");
-		m.loader = Make("loader");
-		m.infoPopup = Make("infoPopup");
-		m.music = Make("music").AddComponent<AudioSource>();
-		m.rateus = Make("rateus").AddComponent<UILabel>();
-		Engine.Run(0);
-		return m;
+	protected static menu Launch() {
+		scene.Build();
+		return Get<menu>("menu");
 	}
 }
