@@ -35,10 +35,9 @@ public class shere : MonoBehaviour {
 			intentObject.Call<AndroidJavaObject>("setAction", intentClass.GetStatic<string>("ACTION_SEND"));
 
 			AndroidJavaClass uriClass = new AndroidJavaClass("android.net.Uri");
-			// This builds a Uri from the file path, but the extra below is given a string instead.
 			AndroidJavaObject uriObject = uriClass.CallStatic<AndroidJavaObject>("parse","file://" + destination);
 
-			intentObject.Call<AndroidJavaObject>("putExtra", intentClass.GetStatic<string>("EXTRA_STREAM"), "http://karnaval.com/joyturk");// 添加分享内容  
+			intentObject.Call<AndroidJavaObject>("putExtra", intentClass.GetStatic<string>("EXTRA_STREAM"), uriObject);// 添加分享内容  
 
 			intentObject.Call<AndroidJavaObject>("putExtra", intentClass.GetStatic<string>("EXTRA_TEXT"), "Yes Beybe");
 			// With a wildcard type, the system chooser offers any app that accepts a send action.
