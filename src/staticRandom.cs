@@ -15,7 +15,7 @@ public class staticRandom : MonoBehaviour {
 		}
 
 
-		return startLong[rnd.Next(0,startLong.Length-1)];
+		return startLong[rnd.Next(0,startLong.Length)];
 	
 	}
 }
