@@ -1,6 +1,5 @@
-// The start: plays the engine's and the scene's part. It builds the objects that the scripts expect,
-// wires their fields as the inspector would, runs the frames, and turns each line of standard input
-// into a button message, a trigger or a wait.
+// The start: plays the engine's and the scene's part, then turns each line of input into a button
+// message, a trigger or a wait.
 using System.Globalization;
 using UnityEngine;
 
@@ -21,7 +20,7 @@ public static class scene {
 
 	public static GameObject Get(string name) => Engine.objects.Find(g => g.name == name);
 
-	// The scenes' objects, with their fields as the inspector holds them, started by the first frames.
+	// The scenes' objects, wired as the inspector holds them, started by the first frames.
 	public static void Build() {
 		Engine.Reset();
 		var m = Make("menu").AddComponent<menu>();
@@ -59,8 +58,7 @@ public static class scene {
 		Engine.Run(0.1f);
 	}
 
-	// `<object> <message> [true|false]`, `enter|exit <trigger> <collider>`, `wait <seconds>` or `show`;
-	// each runs a frame after it, as the game goes on.
+	// Each command runs a frame after it, as the game goes on.
 	public static void Command(string line) {
 		var w = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
 		if (w.Length == 0)

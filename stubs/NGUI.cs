@@ -1,5 +1,4 @@
-// Stand-in for NGUI, which is not here: the widget fields that the scripts set, and a TweenPosition
-// that really moves its object.
+// Stand-in for NGUI, which is not here: the widgets' fields, and a TweenPosition that moves its object.
 using UnityEngine;
 
 public class UIWidget : MonoBehaviour
@@ -20,7 +19,7 @@ public class UITexture : UIWidget
 	public Texture2D mainTexture;
 }
 
-// Moves its object from `from` to `to` over its duration, once the delay after Play has passed.
+// Moves from `from` to `to` over its duration, once the delay after Play has passed.
 public class TweenPosition : MonoBehaviour
 {
 	public Vector3 from, to;

@@ -1,5 +1,5 @@
-// Stand-in for the Unity engine, which is not here: only the members that the scripts call, and the
-// frame loop (Engine) that Unity runs for them. There is no renderer, physics or Android here.
+// Stand-in for the Unity engine, which is not here: the members that the scripts call, and the frame
+// loop (Engine) that Unity runs. There is no renderer, physics or Android.
 using System.Collections;
 using System.Reflection;
 using System.Text;
@@ -11,7 +11,7 @@ public class GameObject {
 	public string name;
 	public Transform transform;
 	public List<Component> components = new();
-	bool active = true;
+	public bool activeSelf { get; private set; } = true;
 
 	public GameObject(string name) {
 		this.name = name;
@@ -19,10 +19,9 @@ public class GameObject {
 		Engine.objects.Add(this);
 	}
 
-	public bool activeSelf => active;
-	public bool activeInHierarchy => active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
+	public bool activeInHierarchy => activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
 
-	public void SetActive(bool value) => active = value;
+	public void SetActive(bool value) => activeSelf = value;
 
 	public T AddComponent<T>() where T : Component, new() {
 		var component = new T { gameObject = this };
@@ -47,38 +46,21 @@ public class Component {
 
 	public void SendMessage(string message, object value = null) => gameObject.SendMessage(message, value);
 
-	// Calls the method of that name, of any visibility, with no argument or one. Like Unity, it runs a
-	// returned IEnumerator as a coroutine and logs an exception instead of passing it on.
+	// Calls the method of that name, of any visibility, with no argument or one.
 	internal bool Call(string method, object value = null) {
 		var m = GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-		if (m == null)
-			return false;
-		try {
-			if (m.Invoke(this, m.GetParameters().Length == 0 ? null : [value]) is IEnumerator routine)
-				((MonoBehaviour)this).StartCoroutine(routine);
-		} catch (TargetInvocationException e) {
-			Debug.LogError(e.InnerException);
-		}
-		return true;
+		if (m?.Invoke(this, m.GetParameters().Length == 0 ? null : [value]) is IEnumerator routine)
+			((MonoBehaviour)this).StartCoroutine(routine);
+		return m != null;
 	}
 }
 
 public class Transform : Component {
-	Transform up;
-	List<Transform> children = new();
+	public Transform parent;
 	public Vector3 localPosition;
 	public Quaternion rotation;
 
-	public Transform parent {
-		get => up;
-		set {
-			up?.children.Remove(this);
-			up = value;
-			up?.children.Add(this);
-		}
-	}
-
-	public Transform GetChild(int index) => children[index];
+	public Transform GetChild(int index) => Engine.objects.Select(g => g.transform).Where(t => t.parent == this).ElementAt(index);
 
 	// Adds the degrees and keeps each angle in 0..360.
 	public void Rotate(Vector3 by) {
@@ -107,14 +89,14 @@ public static class Engine {
 	static HashSet<MonoBehaviour> started = new();
 
 	public static void Reset() {
-		objects.Clear();
-		routines.Clear();
-		invokes.Clear();
-		started.Clear();
+		objects = new();
+		routines = new();
+		invokes = new();
+		started = new();
 		Time.time = 0;
 	}
 
-	// Runs frames until that many seconds have passed, one frame at the least.
+	// One frame at the least.
 	public static void Run(float seconds) {
 		float end = Time.time + seconds;
 		do Frame();
@@ -146,11 +128,7 @@ public static class Time {
 public struct Vector3 {
 	public float x, y, z;
 
-	public Vector3(float x, float y, float z) {
-		this.x = x;
-		this.y = y;
-		this.z = z;
-	}
+	public Vector3(float x, float y, float z) => (this.x, this.y, this.z) = (x, y, z);
 
 	public static Vector3 zero => new();
 
@@ -228,7 +206,7 @@ public class Texture2D {
 
 	public Texture2D(int width, int height, TextureFormat format, bool mipmap) => bitmap = new SKBitmap(width, height);
 
-	// What is no image becomes an 8 by 8 texture, as in Unity.
+	// Not an image: 8 by 8, as in Unity.
 	internal Texture2D(byte[] data) => bitmap = SKBitmap.Decode(data) ?? new SKBitmap(8, 8);
 
 	public int width => bitmap.Width;
@@ -242,7 +220,7 @@ public class Texture2D {
 	public byte[] EncodeToPNG() => bitmap.Encode(SKEncodedImageFormat.Png, 100).ToArray();
 }
 
-// A real HTTP GET, so that the http_proxy setting can point a host at this machine; it blocks until done.
+// A real HTTP GET, which http_proxy can point at this machine; it blocks until done.
 public class WWW {
 	static HttpClient client = new();
 	byte[] data = [];
@@ -264,8 +242,7 @@ public class WWW {
 	public Texture2D texture => new(data);
 }
 
-// There is no Android here: each call is logged with its arguments, so that what the code builds can be
-// read, and an object that a call returns stands for that call.
+// There is no Android here: each call is logged, and what it returns stands for that call.
 public class AndroidJavaObject {
 	string name;
 

@@ -1,5 +1,4 @@
-// Stand-ins for the Google Analytics plug-in and the appnext ad SDK: there are no such services here,
-// so each logs the hit or the call.
+// Stand-ins for the Google Analytics plug-in and the appnext ad SDK, not here: they log each call.
 using UnityEngine;
 
 public class GoogleAnalytics

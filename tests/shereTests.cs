@@ -7,16 +7,15 @@ public class shereTests : start {
 		scene.Build();
 		foreach (var editor in new[] { true, false }) {
 			Application.isEditor = editor;
-			log.GetStringBuilder().Clear();
-			scene.Command("share onShare");
+			var logged = Run("share onShare");
 			var file = Directory.GetFiles(Application.persistentDataPath, "*.png").Single();
 			Assert.Matches(@"/\d{4}-\d\d-\d\d-\d{6}\.png$", file);
 			var png = SKBitmap.Decode(file);
 			Assert.Equal((Screen.width, Screen.height), (png.Width, png.Height));
 			if (editor)
-				Assert.Equal(file + "\n", log.ToString());
+				Assert.Equal(file + "\n", logged);
 			else
-				Assert.Contains("putExtra(android.content.Intent.EXTRA_STREAM, android.net.Uri.parse(file://" + file + "))", log.ToString());
+				Assert.Contains("putExtra(android.content.Intent.EXTRA_STREAM, android.net.Uri.parse(file://" + file + "))", logged);
 			File.Delete(file);
 		}
 		Assert.EndsWith("currentActivity.startActivity(android.content.Intent)\n", log.ToString());

@@ -3,8 +3,7 @@ using UnityEngine;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-// Each test launches the example's scene with its own persistentDataPath, reads the log from the
-// console, and has the ad server's host pointed at a stand-in that serves adFiles.
+// Each test has its own persistentDataPath and log, and the ad server's host pointed at adFiles.
 public abstract class start {
 	protected static string adFiles = Directory.CreateTempSubdirectory().FullName;
 	protected StringWriter log = new();
@@ -20,6 +19,14 @@ public abstract class start {
 	}
 
 	protected static T Get<T>(string name) => scene.Get(name).components.OfType<T>().First();
+
+	// Runs commands as typed into the example; returns what they logged.
+	protected string Run(params string[] commands) {
+		log.GetStringBuilder().Clear();
+		foreach (var command in commands)
+			scene.Command(command);
+		return log.ToString();
+	}
 
 	protected static menu Launch() {
 		scene.Build();

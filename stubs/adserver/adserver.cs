@@ -1,5 +1,5 @@
-// Stand-in for the game's ad server, which can't be had here: on 127.0.0.1 it serves the files of a
-// folder by the path of the address asked for, so that http_proxy can point the ad's host at it.
+// Stand-in for the game's ad server, not to be had here: on 127.0.0.1 it serves a folder's files by the
+// path of the address asked for, so that http_proxy can point the ad's host at it.
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
