@@ -67,6 +67,8 @@ public static class scene {
 			foreach (var g in Engine.objects)
 				Console.WriteLine($"{g.name} {(g.activeSelf ? "active" : "inactive")} {g.transform.localPosition} y={g.transform.rotation.eulerAngles.y:0.0} "
 					+ g.components.OfType<UILabel>().FirstOrDefault()?.text.ReplaceLineEndings(" "));
+		else if (w[0] == "blink")
+			Console.WriteLine(staticRandom.GetBlinkTime());
 		else if (w[0] == "wait")
 			Engine.Run(float.Parse(w[1], CultureInfo.InvariantCulture));
 		else if (w[0] is "enter" or "exit")
