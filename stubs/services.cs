@@ -1,12 +1,10 @@
 // Stand-ins for the Google Analytics plug-in and the appnext ad SDK, not here: they log each call.
 using UnityEngine;
 
-public class GoogleAnalytics
-{
+public class GoogleAnalytics {
 	public static GoogleAnalytics Client;
 
-	public static void StartTracking()
-	{
+	public static void StartTracking() {
 		Client = new GoogleAnalytics();
 		Debug.Log("Analytics: tracking");
 	}
@@ -17,7 +15,6 @@ public class GoogleAnalytics
 		Debug.Log($"Analytics: event {category}, {action}, {label}, {value}");
 }
 
-public class appnextAndroid
-{
+public class appnextAndroid {
 	public static void hideMoreGames() => Debug.Log("appnext: hideMoreGames");
 }
