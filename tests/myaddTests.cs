@@ -21,8 +21,7 @@ public class myaddTests : start {
 		Assert.False(scene.Get("smartButton").activeSelf);
 		scene.Command("myadd addClose");
 		Assert.False(scene.Get("parentPopup").activeSelf);
-		scene.Command("myadd addPopupClick");
-		Assert.EndsWith("OpenURL market://ad\n", log.ToString());
+		Assert.Equal("OpenURL market://ad\n", Run("myadd addPopupClick"));
 
 		Ad(500);
 		PlayerPrefs.SetInt("addcount", 0);

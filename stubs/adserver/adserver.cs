@@ -20,8 +20,9 @@ public static class adServer {
 					// Through a proxy the request names the whole address; its path picks the file.
 					var file = folder + new Uri(new Uri("http://localhost"), reader.ReadLine().Split(' ')[1]).AbsolutePath;
 					while (reader.ReadLine() is { Length: > 0 }) { }
-					var body = File.Exists(file) ? File.ReadAllBytes(file) : [];
-					var status = File.Exists(file) ? "200 OK" : "404 Not Found";
+					bool found = File.Exists(file);
+					var body = found ? File.ReadAllBytes(file) : [];
+					var status = found ? "200 OK" : "404 Not Found";
 					stream.Write(Encoding.ASCII.GetBytes($"HTTP/1.0 {status}\r\nContent-Length: {body.Length}\r\n\r\n"));
 					stream.Write(body);
 				}
