@@ -19,6 +19,7 @@ public class shere : MonoBehaviour {
 		screenTexture.Apply();
 
 		byte[] dataToSave = screenTexture.EncodeToPNG();
+		Destroy(screenTexture);
 
 		// The name is precise only to the second, so two shares in the same second write to the
 		// same file.

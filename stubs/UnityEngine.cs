@@ -40,7 +40,11 @@ public class GameObject {
 	}
 }
 
-public class Component {
+public class Object {
+	public static void Destroy(Object obj) => (obj as Texture2D)?.bitmap.Dispose();
+}
+
+public class Component : Object {
 	public GameObject gameObject;
 	public Transform transform => gameObject.transform;
 
@@ -201,8 +205,8 @@ public class WaitForEndOfFrame { }
 public enum TextureFormat { RGB24 }
 
 // Real images, decoded and encoded with SkiaSharp.
-public class Texture2D {
-	SKBitmap bitmap;
+public class Texture2D : Object {
+	internal SKBitmap bitmap;
 
 	public Texture2D(int width, int height, TextureFormat format, bool mipmap) => bitmap = new SKBitmap(width, height);
 
