@@ -9,7 +9,7 @@ public class myadd : MonoBehaviour {
 	public UITexture addPopup;
 	public GameObject parentPopup;
 	public GameObject smartButton;
-	private Texture2D adwerTexture;
+	private Texture2D adTexture;
 	private bool isReklam=false;
 	private bool isLoad=false;
 	private string clickUrl;
@@ -55,13 +55,13 @@ public class myadd : MonoBehaviour {
 			WWW img = new WWW(imgUrl);
 			Debug.Log(imgUrl);
 			yield return img;
-			adwerTexture=img.texture;
+			adTexture=img.texture;
 			// Images 500 pixels wide or less are never shown.
-			if(adwerTexture.width>500)
+			if(adTexture.width>500)
 			{
 				isReklam=true;
 				isLoad=true;
-				Debug.Log(adwerTexture.width);
+				Debug.Log(adTexture.width);
 			}
 
 		}
@@ -75,9 +75,9 @@ public class myadd : MonoBehaviour {
 		{
 			// Clearing isLoad first means the popup is set up once, not on every frame.
 			isLoad=false;
-		addPopup.mainTexture=adwerTexture;
-		addPopup.width=adwerTexture.width;
-		addPopup.height=adwerTexture.height;
+		addPopup.mainTexture=adTexture;
+		addPopup.width=adTexture.width;
+		addPopup.height=adTexture.height;
 		addPopup.pivot=UIWidget.Pivot.Center;
 		addPopup.transform.localPosition=Vector3.zero;
 		parentPopup.SetActive(true);
